@@ -33,11 +33,12 @@ namespace AlvoRia
             // into process arguments.
             proc.StandardInput.Write(command);
             proc.StandardInput.Close();
-            // Only stdout is redirected and it is read after exit, so output larger than the pipe
-            // buffer can block the script before it ends.
+            // Stdout is read to its end before waiting for the exit, so output larger than the pipe
+            // buffer can't block the script.
+            string output = proc.StandardOutput.ReadToEnd();
             proc.WaitForExit();
 
-            return proc.StandardOutput.ReadToEnd();
+            return output;
         }
 
         private static string QuoteArgument(string value)
