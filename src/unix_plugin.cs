@@ -17,7 +17,7 @@ namespace AlvoRia
     {
         public static string ExecuteBashCommand(string command)
         {
-            var proc = new Process {
+            using var proc = new Process {
                 StartInfo = new ProcessStartInfo {
                     FileName = "/bin/bash",
                     Arguments = "-s",

@@ -28,7 +28,6 @@ public class Tests
     [Fact]
     public void DeleteRemovesTheSong()
     {
-        Directory.CreateDirectory(Instance + "media");
         File.WriteAllText(Instance + "media/test-delete", "https://youtu.be/abc");
         Bot.Run("alvoria", "song", "delete", "test-delete");
         Assert.False(File.Exists(Instance + "media/test-delete"));
