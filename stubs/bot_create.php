@@ -3,6 +3,5 @@
 if ($id === '' || $address === '' || $name === '')
     exit("usage: bot_create.php <botID> <address> <name> <server password>\n");
 $line = fn($key, $value) => "$key = " . json_encode($value, JSON_UNESCAPED_SLASHES | JSON_UNESCAPED_UNICODE) . "\n";
-@mkdir(__DIR__ . '/bots');
 file_put_contents(__DIR__ . "/bots/$id.toml", $line('address', $address) . $line('name', $name) . $line('serverpw', $password));
 echo "Created bot $id: $name\n";

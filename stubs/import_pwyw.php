@@ -2,6 +2,5 @@
 [, $name, $url] = $argv + ['', '', ''];
 if ($name === '' || !filter_var($url, FILTER_VALIDATE_URL))
     exit("usage: import_pwyw.php <name> <url>\n");
-@mkdir(__DIR__ . '/media');
 file_put_contents(__DIR__ . "/media/$name", $url);
 echo "Imported song $name\n";
